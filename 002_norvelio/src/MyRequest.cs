@@ -1,0 +1,62 @@
+using System.Text;
+using System.Net;
+using System.IO;
+
+namespace norvelio
+{
+    public class MyRequest
+    {
+        public static string PostRequest(string url,string data)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            byte[] buffer = Encoding.UTF8.GetBytes(data);
+            //Method "POST"
+            request.Method = "POST";
+            //ContentType "application/json"
+            request.ContentType = "application/json";
+            //ContentLength buffer.Length
+            request.ContentLength = buffer.Length;
+
+            using (Stream stream = request.GetRequestStream())
+            {
+
+                stream.Write(buffer, 0, buffer.Length);
+                stream.Close();
+            }
+            
+            // GetResponse throws WebException for non-success status codes, so callers only get a
+            // string for successful replies.
+            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+            Stream responseStream = response.GetResponseStream();
+
+            // The response body is always read as UTF-8, whatever charset the server declares.
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), encoding: System.Text.Encoding.UTF8))
+            {
+                string serializedResult = reader.ReadToEnd();
+                return serializedResult;
+            }
+            
+
+
+
+        }
+
+        public static string GetRequest(string url)
+        {
+            
+            var request = (HttpWebRequest)WebRequest.Create(url);
+            request.Method = "GET";
+            using (var response = request.GetResponse())
+            {
+                
+                // This sends a second GET; the body returned comes from that second response, not
+                // the first.
+                var httpResponse = (HttpWebResponse)request.GetResponse();
+                StreamReader sr = new StreamReader(httpResponse.GetResponseStream(), System.Text.Encoding.UTF8);
+                string back = sr.ReadToEnd();
+                return back;
+            }
+
+        }
+    }
+}
