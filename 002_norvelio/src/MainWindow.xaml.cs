@@ -48,7 +48,7 @@ namespace norvelio
         public static bool inEasyMode = true;
         /// <summary>
         /// Keys 0–9 stand for atmosphere buttons 1–10. The selection is static, so it is shared by
-        /// all windows and kept across mode switches.
+        /// all windows; going back to quick start clears it.
         /// </summary>
         public static Dictionary<int, bool> advanceModeAtmosphereSelection = new Dictionary<int, bool>
         {
@@ -529,10 +529,10 @@ namespace norvelio
                                     myMasterData = MasterConfig.SANAA_Data;
                                     break;
                                 case 2:
-                                    myMasterData = MasterConfig.AlvaroSiza_Data;
+                                    myMasterData = MasterConfig.ZAHA_Data;
                                     break;
                                 case 3:
-                                    myMasterData = MasterConfig.ZAHA_Data;
+                                    myMasterData = MasterConfig.AlvaroSiza_Data;
                                     break;
                                 default:
                                     MessageBox.Show("未找到对应专家");
@@ -659,8 +659,8 @@ namespace norvelio
                                     if (key <= 3 || key == 6) prompt_send = prompt_send.Insert(0, myTextConfig._advanceModeAtmospherePrompts[key] + ",");
                                     else prompt_send = prompt_send + myTextConfig._advanceModeAtmospherePrompts[key] + ",";
                                     // Choosing atmosphere key 1 also adds "lit on" to the negative
-                                    // prompt.
-                                    if (key == 1) Nprompt += "lit on";
+                                    // prompt, as its own comma-separated term.
+                                    if (key == 1) Nprompt += ", lit on";
                                 }
                             }
 
@@ -718,7 +718,7 @@ namespace norvelio
                                 if (is_latest_version)
                                 {
 
-                                    string url = "http://203.0.113.10:7860/sdapi/v1/options";
+                                    string url = Properties.Settings.Default.StableDiffusionUrl + "/sdapi/v1/options";
                                     progressBar.Value = 30;
 
                                     //大师模式
@@ -897,11 +897,11 @@ namespace norvelio
 
             // Serialized with System.Text.Json, so MyData's public property names become the
             // request's JSON field names.
-            MyData myData = new MyData(prompt, Nprompt, width, height, controlnet_units, cfg_scale, steps, sampler_index);
+            MyData.MyData myData = new MyData.MyData(prompt, Nprompt, width, height, controlnet_units, cfg_scale, steps, sampler_index);
 
             string serialize_data = System.Text.Json.JsonSerializer.Serialize(myData);
 
-            string url = "http://203.0.113.10:7860/controlnet/txt2img";
+            string url = Properties.Settings.Default.StableDiffusionUrl + "/controlnet/txt2img";
             string response = MyRequest.PostRequest(url, serialize_data);
 
             // The response is expected to hold an "images" array whose first entry has "img_b64"
@@ -1157,7 +1157,7 @@ namespace norvelio
         {
             MyData_like mydata = new MyData_like(img_id, like);
             string serialize_data = System.Text.Json.JsonSerializer.Serialize(mydata);
-            string url = "http://203.0.113.20/api/quavorix/result/like";
+            string url = Properties.Settings.Default.ResultServiceUrl + "/api/quavorix/result/like";
             string response = MyRequest.PostRequest(url, serialize_data);
         }
 
@@ -1984,8 +1984,8 @@ namespace norvelio
         }
 
         /// <summary>
-        /// Going back to easy mode resets the option buttons' colours and underlines. The selection
-        /// fields and static dictionaries are not touched here.
+        /// Going back to easy mode resets the option buttons' colours and underlines, and the view,
+        /// effect, atmosphere and environment selections that Generate_Click reads.
         /// </summary>
         private void EasyModeShow_Click(object sender, RoutedEventArgs e)
         {
@@ -2061,6 +2061,11 @@ namespace norvelio
                 advanceModeEnviroment4_Text.TextDecorations = SetLinearNone();
                 advanceModeView1_Text.TextDecorations = SetLinearNone();
                 advanceModeView2_Text.TextDecorations = SetLinearNone();
+
+                advanceModeViewSelection = -1;
+                advanceModeEffectSelection = -1;
+                foreach (int key in advanceModeAtmosphereSelection.Keys.ToList()) advanceModeAtmosphereSelection[key] = false;
+                foreach (int key in advanceModeEnviromentSelection.Keys.ToList()) advanceModeEnviromentSelection[key] = false;
             }
             prompt.Text = myTextConfig._promptTips;
         }
@@ -2249,11 +2254,8 @@ namespace norvelio
         private void Tutorial_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
 
-            string title = "退出高级菜单                    ";
-
-            // The mode is detected by comparing the button text with this exact string, trailing
-            // spaces included.
-            if (senior.Content.ToString() == title)
+            // The window's own mode decides which guide is shown.
+            if (!inEasyMode)
             {
                 System.Windows.Forms.MessageBox.Show("现在您所在的是：“高级选项”板块。\n\r您可以点击“捕捉”，在左边自主选择咒语，即可生成相关图片", "使用指南");
             }
@@ -2265,9 +2267,7 @@ namespace norvelio
 
         private void imagetip_grid_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            string title = "退出高级菜单                    ";
-
-            if (senior.Content.ToString() == title)
+            if (!inEasyMode)
             {
                 System.Windows.Forms.MessageBox.Show("现在您所在的是：“高级选项”板块。\n\r您可以点击“捕捉”，在左边自主选择咒语，即可生成相关图片", "使用指南");
             }

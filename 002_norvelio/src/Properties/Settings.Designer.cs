@@ -12,5 +12,29 @@ namespace norvelio.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://203.0.113.10:7860")]
+        public string StableDiffusionUrl {
+            get {
+                return ((string)(this["StableDiffusionUrl"]));
+            }
+            set {
+                this["StableDiffusionUrl"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://203.0.113.20")]
+        public string ResultServiceUrl {
+            get {
+                return ((string)(this["ResultServiceUrl"]));
+            }
+            set {
+                this["ResultServiceUrl"] = value;
+            }
+        }
     }
 }
