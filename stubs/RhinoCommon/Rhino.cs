@@ -10,7 +10,7 @@ namespace Rhino
     /// </summary>
     public class RhinoDoc
     {
-        public static RhinoDoc ActiveDoc { get; set; } = new RhinoDoc();
+        public static RhinoDoc ActiveDoc { get; } = new RhinoDoc();
 
         public ViewTable Views { get; } = new ViewTable();
         public LayerTable Layers { get; } = new LayerTable();
