@@ -92,8 +92,7 @@ namespace norvelio
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            // This adds the folder's files again without clearing, so each click duplicates
-            // entries already shown.
+            _imageCollection.Clear();
             string[] _paths = Directory.GetFiles(@"D:/image/collection");
             for (int i = 0; i < _paths.Length; i++)
             {
