@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows;
@@ -19,12 +20,19 @@ namespace norvelio
             _imageCollection = new ObservableCollection<ImageItem>();
             ImageGrid.ItemsSource = _imageCollection;
             
-            // Every file in the folder is loaded as an image; a file that cannot be decoded throws
-            // here and stops the window from opening.
+            // Every image in the folder is loaded, a file that is not an image is left out, and a
+            // missing folder is created empty.
+            Directory.CreateDirectory(@"D:/image/collection");
             string[] _paths = Directory.GetFiles(@"D:/image/collection");
             for(int i=0;i < _paths.Length;i++)
             {
-                AddImageToGallery(_paths[i]);
+                try
+                {
+                    AddImageToGallery(_paths[i]);
+                }
+                catch (NotSupportedException)
+                {
+                }
             }
             
         }
@@ -93,10 +101,17 @@ namespace norvelio
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             _imageCollection.Clear();
+            Directory.CreateDirectory(@"D:/image/collection");
             string[] _paths = Directory.GetFiles(@"D:/image/collection");
             for (int i = 0; i < _paths.Length; i++)
             {
-                AddImageToGallery(_paths[i]);
+                try
+                {
+                    AddImageToGallery(_paths[i]);
+                }
+                catch (NotSupportedException)
+                {
+                }
             }
         }
     }

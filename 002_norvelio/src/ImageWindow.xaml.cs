@@ -43,9 +43,10 @@ namespace norvelio
                 // source format.
                 pngBitmapEncoder.Frames.Add(BitmapFrame.Create((BitmapSource)  FullSizeImage.Source));
                 // FileMode.Create overwrites an existing file at the chosen path.
-                System.IO.FileStream stream = new System.IO.FileStream(op.FileName, System.IO.FileMode.Create);
-                pngBitmapEncoder.Save(stream);
-                stream.Close();
+                using (System.IO.FileStream stream = new System.IO.FileStream(op.FileName, System.IO.FileMode.Create))
+                {
+                    pngBitmapEncoder.Save(stream);
+                }
             }
         }
     }

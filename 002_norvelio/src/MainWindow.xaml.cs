@@ -514,6 +514,7 @@ namespace norvelio
                             image_bit.Save(ms, ImageFormat.Bmp);
                             byte[] bytes = ms.GetBuffer();
                             ms.Close();
+                            image_bit.Dispose();
 
                             //转Base64编码    
                             string base64Imagecontent = Convert.ToBase64String(bytes);
@@ -561,6 +562,7 @@ namespace norvelio
                             image_bit.Save(ms, ImageFormat.Bmp);
                             byte[] bytes = ms.GetBuffer();
                             ms.Close();
+                            image_bit.Dispose();
 
                             //转Base64编码    
                             string base64Imagecontent = Convert.ToBase64String(bytes);
@@ -796,7 +798,7 @@ namespace norvelio
                 catch
                 {
                     // This outer handler catches failures before the server step, such as a preset
-                    // download or a bitmap conversion, and re-enables only the generate button.
+                    // download or a bitmap conversion, and re-enables the buttons and both images.
                     progressBar.Value = 80;
                     MessageBox.Show("请先截图或者点击快速入门选项输入图片");
 
@@ -804,6 +806,8 @@ namespace norvelio
                     progressBar.Visibility = Visibility.Hidden;
 
                     generate.IsEnabled = true;
+                    ImageListView.IsEnabled = true;
+                    capture.IsEnabled = true;
                 }
             }
 
@@ -847,9 +851,10 @@ namespace norvelio
                 enc.Save(outStream);
                 // GDI+ needs the source stream to stay open for a stream-built Bitmap. Copying it
                 // into a new Bitmap lets outStream be disposed when the method returns.
-                System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(outStream);
-
-                return new System.Drawing.Bitmap(bitmap);
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(outStream))
+                {
+                    return new System.Drawing.Bitmap(bitmap);
+                }
             }
         }
 
@@ -869,6 +874,7 @@ namespace norvelio
                 baseimage.Save(base_ms, ImageFormat.Bmp);
                 byte[] base_bytes = base_ms.GetBuffer();
                 base_ms.Close();
+                baseimage.Dispose();
 
                 //转Base64编码    
                 string base_base64Imagecontent = Convert.ToBase64String(base_bytes);
@@ -969,7 +975,7 @@ namespace norvelio
             Dictionary<object, object> jsonTable = JsonConvert.DeserializeObject<Dictionary<object, object>>(reponse);
             jsonTable["sd_model_checkpoint"] = model_name;
 
-            string data = System.Text.Json.JsonSerializer.Serialize(jsonTable);
+            string data = JsonConvert.SerializeObject(jsonTable);
             string postResponse = MyRequest.PostRequest(url, data);
             Dictionary<object, object> jsObj = JsonConvert.DeserializeObject<Dictionary<object, object>>(postResponse);
 
@@ -1070,6 +1076,7 @@ namespace norvelio
 
             // 利用 Bitmap 对象创建 BitmapImage 对象
             BitmapImage retval = new BitmapImage();
+            using (bitmapImage)
             {
                 using (MemoryStream ms = new MemoryStream())
                 {
@@ -1106,12 +1113,18 @@ namespace norvelio
             _imageCollection_history = new ObservableCollection<ImageItem_history>();
             ImageGrid_hidtory.ItemsSource = _imageCollection_history;
 
-            // Every file in the history folder is listed, whatever its type, and the list is
-            // rebuilt on each click.
+            // Every image in the history folder is listed, a file that is not an image is left
+            // out, and the list is rebuilt on each click.
             string[] subdirs_history = System.IO.Directory.GetFiles(@"D:/image/history");
             for (var i = 0; i < subdirs_history.Length; i++)
             {
-                AddImageToHistory(subdirs_history[i]);
+                try
+                {
+                    AddImageToHistory(subdirs_history[i]);
+                }
+                catch (NotSupportedException)
+                {
+                }
 
             }
 
@@ -1460,7 +1473,7 @@ namespace norvelio
                 HBTSG.IsEnabled = false;
                 ZSJDBS.IsEnabled = false;
                 BDPSKFT.IsEnabled = false;
-                LXXJC.IsEnabled = false;
+                WLGGJY.IsEnabled = false;
 
                 advanceModeStyleSelection = index;
             }
@@ -1880,10 +1893,10 @@ namespace norvelio
                     PngBitmapEncoder png = new PngBitmapEncoder();
                     BitmapImage bitmapSource_generate = ImageList_generate;
                     png.Frames.Add(BitmapFrame.Create(bitmapSource_generate));
-                    System.IO.FileStream fileStream = new System.IO.FileStream(fileName, System.IO.FileMode.Create);
-                    png.Save(fileStream);
-
-                    fileStream.Close();
+                    using (System.IO.FileStream fileStream = new System.IO.FileStream(fileName, System.IO.FileMode.Create))
+                    {
+                        png.Save(fileStream);
+                    }
                 }
             }
 
@@ -1905,10 +1918,10 @@ namespace norvelio
                     PngBitmapEncoder png = new PngBitmapEncoder();
                     BitmapImage bitmapSource_capture = ImageList_capture;
                     png.Frames.Add(BitmapFrame.Create(bitmapSource_capture));
-                    System.IO.FileStream fileStream = new System.IO.FileStream(fileName, System.IO.FileMode.Create);
-                    png.Save(fileStream);
-
-                    fileStream.Close();
+                    using (System.IO.FileStream fileStream = new System.IO.FileStream(fileName, System.IO.FileMode.Create))
+                    {
+                        png.Save(fileStream);
+                    }
                 }
             }
             catch

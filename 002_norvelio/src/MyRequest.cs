@@ -49,9 +49,7 @@ namespace norvelio
             using (var response = request.GetResponse())
             {
                 
-                // This sends a second GET; the body returned comes from that second response, not
-                // the first.
-                var httpResponse = (HttpWebResponse)request.GetResponse();
+                var httpResponse = (HttpWebResponse)response;
                 StreamReader sr = new StreamReader(httpResponse.GetResponseStream(), System.Text.Encoding.UTF8);
                 string back = sr.ReadToEnd();
                 return back;

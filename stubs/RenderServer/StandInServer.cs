@@ -69,7 +69,8 @@ namespace RenderServer
                         answer = options;
                         break;
                     case "POST /sdapi/v1/options":
-                        options.Merge(JObject.Parse(body));
+                        // Each posted option replaces the stored value, as the WebUI sets it.
+                        foreach (JProperty option in JObject.Parse(body).Properties()) options[option.Name] = option.Value;
                         answer = options;
                         break;
                     case "POST /controlnet/txt2img":

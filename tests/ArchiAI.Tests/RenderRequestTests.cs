@@ -55,12 +55,14 @@ namespace ArchiAI.Tests
         public void ChangeModel_requests_switch_the_checkpoint_to_the_preset_model()
         {
             string optionsUrl = url + "/sdapi/v1/options";
+            MyRequest.PostRequest(optionsUrl, "{\"quicksettings_list\":[\"sd_model_checkpoint\"]}");
             Dictionary<object, object> jsonTable = JsonConvert.DeserializeObject<Dictionary<object, object>>(MyRequest.GetRequest(optionsUrl));
             jsonTable["sd_model_checkpoint"] = MasterConfig.SANAA_Data.modelName;
-            MyRequest.PostRequest(optionsUrl, System.Text.Json.JsonSerializer.Serialize(jsonTable));
+            MyRequest.PostRequest(optionsUrl, JsonConvert.SerializeObject(jsonTable));
 
             JObject options = JObject.Parse(MyRequest.GetRequest(optionsUrl));
             Assert.Equal(MasterConfig.SANAA_Data.modelName, (string)options["sd_model_checkpoint"]);
+            Assert.Equal(new JArray("sd_model_checkpoint"), options["quicksettings_list"], JToken.EqualityComparer);
         }
 
         [Fact]

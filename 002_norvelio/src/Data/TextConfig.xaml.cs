@@ -174,12 +174,12 @@ namespace norvelio.Data
         /// </summary>
         private static readonly string[] englishEasrModePrompts = new string[]
         {
-             "architecture creating a sense of lightness and openness",
-                    "modern architecture with intricate detail in the style of streamlined forms,masterpiece,concept design",
-                    "architecture with intricate detail creating a sense of retro traditional and elegant, deamming landscape, A Chinese traditional architecture, featuring simple yet elegant lines and traditional roof design, set against a serene natural environment, creating a sense of harmony and balance. The building's design is steeped in Chinese culture and tradition, drawing from traditional building materials and techniques. The image will be rendered realistically, with soft, natural lighting to accentuate the building's intricate wooden details and the natural beauty of the surroundings. Rendered with a high-quality rendering engine and a naturalistic camera lens, emphasizing the building's connection to nature and the importance of balance and harmony.",
-                    "The materials of this building exude a raw, rough atmosphere, as if they were mined directly from nature, without any finishing and processing, real and rough, natural and powerful.",
-                    "(epic elegant architecture:1.1), neon-lit city at night, Elegant and sleek futurism architecture with soft, flowing lines and asymmetrical shapes, situated in the midst of a bustling,a sense of calm amidst the chaos, conveying a mood of sophistication and wonder, Digital art, created with a 3D modeling software with a focus on lighting and shadow effects,cyberpunk",
-                    "organic architecture creating a sense of futuristic, solarpunk, blend with natural ecosystem, lush oasis, foliage, biomorphic, concept render, rule of thirds,  UE5 rendering with Cinematic lighting"
+                    "office building on the ground with many people in the background,( building entrance with canopy: 1.2), (architecture with shinny metal and a lot of reflect glass: 1.1), warm lighting,(realistic rendering: 1.1) with soft light, sunny day, dynamic relationship between design and nature",
+                    "Sine insturation art with skeleton structure and lighter fiber and silk creating a sense of lightness and openness, spiral stair, ephemeral materials such as soft boundaries and lightweight fabrics transforms the street level into ethereal environments, dynamic space and spatial choreographies, many children playing in it, foggy atmosphere,epic light, seamlessly blend with the landscape",
+                    "water with pool reflection in the fore ground, the school design style with light shine metal intricate detail seaside , sunny, pleasant and welcome atmosphere bright and clear, many students in the background, The atmosphere of the campus is very lively, realistic rendering, epic light",
+                    "architecture in city with matal glass and metal creating a sense of futuristic , Metro dispatch center in the city, aerial view",
+                    "Aerial view of an office park with modern architecture, many windows on building facade, streamlined building, lots of cars and people,designed by zaha,foster,Surrounded by city roads",
+                    "architecture creating a sense of lightness and openness, many people in the fore ground, concept design, warm lighting,(realistic rendering:1.1) with soft light, sunny day, dynamic relationship between design and nature"
         };
         /// <summary>
         /// The order matches the style labels Common, Creative, Rough, Classical, Cyberpunk and

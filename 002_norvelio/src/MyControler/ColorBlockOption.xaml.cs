@@ -29,9 +29,10 @@ namespace norvelio.MyControler
             grid.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#0000"));
             RefreshLayers();
 
-            // Static event: this handler keeps every ColorBlockOption instance alive for as long
-            // as the subscription lasts.
-            MainWindow.isAmplifyViewChanged += MainWindow_isAmplifyViewChanged;
+            // Static event: the handler is attached while the control is loaded and removed when
+            // it is unloaded, so a closed window's control is not kept alive by it.
+            Loaded += (s, e) => MainWindow.isAmplifyViewChanged += MainWindow_isAmplifyViewChanged;
+            Unloaded += (s, e) => MainWindow.isAmplifyViewChanged -= MainWindow_isAmplifyViewChanged;
             
         }
         /// <summary>

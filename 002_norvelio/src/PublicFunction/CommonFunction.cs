@@ -28,6 +28,7 @@ namespace norvelio.PublicFunction
         {
             System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(ImageOriginal);
             BitmapImage bitmapImage = new BitmapImage();
+            using (bitmap)
             using (var memoryStream = new MemoryStream())
             {
                 bitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);

@@ -6,6 +6,7 @@ using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Media.Imaging;
 using System.Windows;
+using System.Windows.Threading;
 using Microsoft.Win32;
 using CommunityToolkit.Mvvm.DependencyInjection;
 
@@ -30,8 +31,8 @@ namespace norvelio.ViewModel
         [RelayCommand]
         private async Task DownLoadLeftImage()
         {
-            // The save dialog is opened from a thread-pool thread.
-            await Task.Run(() =>
+            // The save dialog is opened on the UI thread that runs the command.
+            await Dispatcher.CurrentDispatcher.InvokeAsync(() =>
             {
                 DownloadImage(inputData.leftImage);
             });
@@ -40,7 +41,7 @@ namespace norvelio.ViewModel
         [RelayCommand]
         private async Task DownLoadRightImage()
         {
-            await Task.Run(() =>
+            await Dispatcher.CurrentDispatcher.InvokeAsync(() =>
             {
                 DownloadImage(inputData.rightImage);
             });
@@ -49,8 +50,7 @@ namespace norvelio.ViewModel
 
         private void DownloadImage(BitmapImage image)
         {
-            // Any failure, including a null image or an unwritable file, shows the same "no image
-            // to download" message.
+            // A null image shows "no image to download"; any other failure shows its own message.
             try
             {
 
@@ -74,18 +74,15 @@ namespace norvelio.ViewModel
                     encoder.Frames.Add(BitmapFrame.Create(image));
 
                     // 创建一个文件流，并将编码器保存到该文件流中
-                    FileStream fileStream = new FileStream(dialog.FileName, FileMode.Create);
-                    // If Save throws, the stream is not closed and the file stays open until
-                    // collected.
-                    encoder.Save(fileStream);
-
-                    // 关闭文件流
-                    fileStream.Close();
+                    using (FileStream fileStream = new FileStream(dialog.FileName, FileMode.Create))
+                    {
+                        encoder.Save(fileStream);
+                    }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                System.Windows.MessageBox.Show("没有图片可以下载");
+                System.Windows.MessageBox.Show(image == null ? "没有图片可以下载" : ex.Message);
             }
         }
 
