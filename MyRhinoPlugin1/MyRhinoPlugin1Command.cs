@@ -1,6 +1,5 @@
 using Rhino;
 using Rhino.Commands;
-using System.Windows;
 
 namespace MyRhinoPlugin1
 {

@@ -1,5 +1,3 @@
-using Rhino.PlugIns;
-
 namespace MyRhinoPlugin1
 {
     public partial class MyRhinoPlugin1Plugin : Rhino.PlugIns.PlugIn

@@ -7,13 +7,11 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Text.Json;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using System.Windows.Media.Animation;
 using System.Windows.Media.Imaging;
 using System.Windows.Media;
 using norvelio.Data;
@@ -22,13 +20,9 @@ using norvelio.MyControler;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using norvelio.PublicFunction;
 using MessageBox = System.Windows.MessageBox;
-using Application = System.Windows.Application;
-using MouseEventArgs = System.Windows.Input.MouseEventArgs;
 using Microsoft.Extensions.DependencyInjection;
-using Brushes = System.Windows.Media.Brushes;
 using MediaColor = System.Windows.Media.Color;
 using MediaPoint = System.Windows.Point;
-using Panel = System.Windows.Controls.Panel;
 
 namespace norvelio
 {

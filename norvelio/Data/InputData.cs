@@ -1,19 +1,5 @@
-using MyData;
 using System.Collections.Generic;
-using System.Net.NetworkInformation;
-using System.Text.Json;
-using System.Windows.Controls;
-using System.Windows;
-using System.Net.Http;
-
-using System.Windows.Media;
-using Newtonsoft.Json;
-using System.Windows.Documents;
 using System.Windows.Media.Imaging;
-using Rhino.Geometry;
-using System.Windows.Media.Media3D;
-using Point3d = Rhino.Geometry.Point3d;
-using Vector3d = Rhino.Geometry.Vector3d;
 
 namespace norvelio.Data
 {

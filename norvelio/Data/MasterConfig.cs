@@ -1,8 +1,5 @@
-using Microsoft.Win32;
 using MyData;
 using System.Collections.Generic;
-using System.Windows.Controls;
-using Brushes = System.Windows.Media.Brushes;
 
 namespace norvelio.Data
 {

@@ -1,18 +1,5 @@
 using System;
-using System.Xaml;
-using Application = System.Windows.Application;
-using Path = System.IO.Path;
-using System.CodeDom.Compiler;
-using System.Windows;
-using System.Runtime.CompilerServices;
-using Rhino.Input.Custom;
-using Rhino.Runtime;
-using Rhino.Display;
 using System.ComponentModel;
-using System.Diagnostics;
-using static System.Net.WebRequestMethods;
-using Microsoft.Win32;
-using MessageBox = System.Windows.MessageBox;
 
 namespace norvelio.Data
 {

@@ -2,7 +2,6 @@ using norvelio.Data;
 using norvelio.ViewModel;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using Rhino;
-using Rhino.DocObjects;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;

@@ -1,7 +1,4 @@
 using norvelio.ViewModel;
-using CommunityToolkit.Mvvm.DependencyInjection;
-using Rhino.Render;
-using System.Windows;
 using System.Windows.Controls;
 
 namespace norvelio.MyControler

@@ -1,4 +1,3 @@
-using norvelio.Data;
 using norvelio.ViewModel;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using System.Windows.Controls;

@@ -1,15 +1,6 @@
-using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using static System.Net.Mime.MediaTypeNames;
-using File = System.IO.File;
-using static System.Environment;
-using System.Runtime.CompilerServices;
-using static System.Windows.DataFormats;
-using System.Windows.Controls.Primitives;
-using static norvelio.MyControler.MasterSelection;
-using System.Xml.Schema;
 
 namespace norvelio.MyControler
 {

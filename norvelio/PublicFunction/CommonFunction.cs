@@ -1,18 +1,5 @@
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using Rhino.DocObjects;
-using System.Drawing.Imaging;
 using System.IO;
-using System.Windows;
-using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using Rhino.UI.Controls;
-using System.Windows.Controls;
-using Eto.Drawing;
-using System.Windows.Forms;
-using norvelio.MyControler;
-using Rhino.Display;
-using Rhino.DocObjects.Tables;
 
 
 namespace norvelio.PublicFunction

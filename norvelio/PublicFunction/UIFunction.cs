@@ -2,14 +2,8 @@ using norvelio.Data;
 using norvelio.MyControler;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using Rhino;
-using Rhino.DocObjects;
-using Rhino.UI;
-using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Text.Json;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Media;
 
 namespace norvelio.PublicFunction

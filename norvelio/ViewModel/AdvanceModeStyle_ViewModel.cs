@@ -1,7 +1,6 @@
 namespace norvelio.ViewModel;
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.Input;
-using norvelio.Data;
 using norvelio.MyControler;
 using norvelio.PublicFunction;
 using CommunityToolkit.Mvvm.DependencyInjection;

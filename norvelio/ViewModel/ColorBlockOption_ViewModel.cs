@@ -9,7 +9,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using System.Collections.Generic;
 using Rhino.DocObjects;
 using System.Linq;
-using Rhino.DocObjects.Tables;
 using norvelio.PublicFunction;
 using CommunityToolkit.Mvvm.DependencyInjection;
 

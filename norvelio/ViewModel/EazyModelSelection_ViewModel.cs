@@ -1,5 +1,3 @@
-using norvelio.Data;
-using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
 
 namespace norvelio.ViewModel

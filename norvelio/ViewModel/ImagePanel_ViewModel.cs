@@ -5,7 +5,6 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Media.Imaging;
-using System.Windows;
 using System.Windows.Threading;
 using Microsoft.Win32;
 using CommunityToolkit.Mvvm.DependencyInjection;

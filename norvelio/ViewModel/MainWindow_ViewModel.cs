@@ -1,10 +1,6 @@
 using System;
 using norvelio.Data;
-using Rhino;
-using Rhino.UI;
-using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
-using Eto.Drawing;
 using CommunityToolkit.Mvvm.DependencyInjection;
 
 namespace norvelio.ViewModel
