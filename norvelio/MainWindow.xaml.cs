@@ -69,8 +69,7 @@ namespace norvelio
         };
         private void ImageSizeSelection_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            int selectedIndex = ImageSizeSelection.SelectedIndex;
-            ImageSizeSelectionIndex = selectedIndex;
+            ImageSizeSelectionIndex = ImageSizeSelection.SelectedIndex;
         }
         /// <summary>
         /// -1 means no choice in each group. These values select the cases in Generate_Click.
@@ -701,7 +700,6 @@ namespace norvelio
                             }
 
                             controlnet_units.Add(controlnet_unit);
-                            string test = prompt_send;
 
                         }
 
@@ -924,15 +922,12 @@ namespace norvelio
             // The server-given id becomes the history file name; ImagePathInFolder rejects ids
             // that would resolve outside the folder.
             string historyImagePath = ImagePathInFolder(@"D:/image/history/", img_id);
-            List<BitmapImage> imgList = new List<BitmapImage>();
             generate_id = img_id;
 
             SaveBitmapImageIntoFile(bitmapImage, historyImagePath);
-            imgList.Add(bitmapImage);
             // Reloading from the saved file means the displayed and downloadable image is the copy
             // on disk, not the in-memory stream.
-            var bitmapImage1 = new BitmapImage(new Uri(historyImagePath));
-            ImageList.Add(bitmapImage1);
+            ImageList.Add(new BitmapImage(new Uri(historyImagePath)));
             ImageList_generate = new BitmapImage(new Uri(historyImagePath));
             ImageListView.Source = ImageList_generate;
 
@@ -1144,14 +1139,12 @@ namespace norvelio
                 // The collection copy is named after the current render id, so unchecking deletes
                 // the same file.
                 SaveBitmapImageIntoFile(ImageList_generate, ImagePathInFolder(@"D:/image/collection/", generate_id));
-                bool like = true;
-                SendRequest_like(generate_id, like);
+                SendRequest_like(generate_id, true);
 
             }
             else if (star.IsChecked == false)
             {
-                bool like = false;
-                SendRequest_like(generate_id, like);
+                SendRequest_like(generate_id, false);
                 //删除文件
                 string filePath = ImagePathInFolder(@"D:/image/collection/", generate_id);
                 File.Delete(filePath);
@@ -1165,7 +1158,7 @@ namespace norvelio
             MyData_like mydata = new MyData_like(img_id, like);
             string serialize_data = System.Text.Json.JsonSerializer.Serialize(mydata);
             string url = Properties.Settings.Default.ResultServiceUrl + "/api/quavorix/result/like";
-            string response = MyRequest.PostRequest(url, serialize_data);
+            MyRequest.PostRequest(url, serialize_data);
         }
 
 
@@ -1883,11 +1876,9 @@ namespace norvelio
 
                 if (dlg.ShowDialog() == true)
                 {
-                    var fileName = dlg.FileName;
                     PngBitmapEncoder png = new PngBitmapEncoder();
-                    BitmapImage bitmapSource_generate = ImageList_generate;
-                    png.Frames.Add(BitmapFrame.Create(bitmapSource_generate));
-                    using (System.IO.FileStream fileStream = new System.IO.FileStream(fileName, System.IO.FileMode.Create))
+                    png.Frames.Add(BitmapFrame.Create(ImageList_generate));
+                    using (System.IO.FileStream fileStream = new System.IO.FileStream(dlg.FileName, System.IO.FileMode.Create))
                     {
                         png.Save(fileStream);
                     }
@@ -1908,11 +1899,9 @@ namespace norvelio
 
                 if (dlg.ShowDialog() == true)
                 {
-                    var fileName = dlg.FileName;
                     PngBitmapEncoder png = new PngBitmapEncoder();
-                    BitmapImage bitmapSource_capture = ImageList_capture;
-                    png.Frames.Add(BitmapFrame.Create(bitmapSource_capture));
-                    using (System.IO.FileStream fileStream = new System.IO.FileStream(fileName, System.IO.FileMode.Create))
+                    png.Frames.Add(BitmapFrame.Create(ImageList_capture));
+                    using (System.IO.FileStream fileStream = new System.IO.FileStream(dlg.FileName, System.IO.FileMode.Create))
                     {
                         png.Save(fileStream);
                     }

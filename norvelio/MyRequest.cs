@@ -8,7 +8,7 @@ namespace norvelio
     {
         public static string PostRequest(string url,string data)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            WebRequest request = WebRequest.Create(url);
             byte[] buffer = Encoding.UTF8.GetBytes(data);
             //Method "POST"
             request.Method = "POST";
@@ -26,14 +26,12 @@ namespace norvelio
             
             // GetResponse throws WebException for non-success status codes, so callers only get a
             // string for successful replies.
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-            Stream responseStream = response.GetResponseStream();
+            WebResponse response = request.GetResponse();
 
             // The response body is always read as UTF-8, whatever charset the server declares.
             using (StreamReader reader = new StreamReader(response.GetResponseStream(), encoding: System.Text.Encoding.UTF8))
             {
-                string serializedResult = reader.ReadToEnd();
-                return serializedResult;
+                return reader.ReadToEnd();
             }
             
 
@@ -44,15 +42,13 @@ namespace norvelio
         public static string GetRequest(string url)
         {
             
-            var request = (HttpWebRequest)WebRequest.Create(url);
+            var request = WebRequest.Create(url);
             request.Method = "GET";
             using (var response = request.GetResponse())
             {
                 
-                var httpResponse = (HttpWebResponse)response;
-                StreamReader sr = new StreamReader(httpResponse.GetResponseStream(), System.Text.Encoding.UTF8);
-                string back = sr.ReadToEnd();
-                return back;
+                StreamReader sr = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
+                return sr.ReadToEnd();
             }
 
         }

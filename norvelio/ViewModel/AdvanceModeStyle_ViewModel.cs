@@ -24,7 +24,7 @@ public partial class AdvanceModeStyle_ViewModel : ObservableObject// 不使用pr
             // properties were never set in XAML, so the selection is refused.
             if (advanceModeStyleSelection.Index == -99||advanceModeStyleSelection.Text=="建筑风格"||advanceModeStyleSelection.FakePrompt=="建筑风格")
             {
-                MessageBox.Show(advanceModeStyleSelection.Name.ToString()+"有依赖属性未赋值");
+                MessageBox.Show(advanceModeStyleSelection.Name+"有依赖属性未赋值");
                 return;
             }
             Ioc.Default.GetService<UIFunction>().AdvanceModeStyleSelect(advanceModeStyleSelection);

@@ -75,7 +75,7 @@ namespace norvelio.ViewModel
 
             // A display mode is added on every call; the one used is looked up by name, so a
             // leftover "myMode" from an earlier run may be the one found.
-            Guid colorBlockId = DisplayModeDescription.AddDisplayMode("myMode");
+            DisplayModeDescription.AddDisplayMode("myMode");
 
             var colormode = DisplayModeDescription.FindByName("myMode");
             colormode.DisplayAttributes.CastShadows = false;
@@ -184,7 +184,6 @@ namespace norvelio.ViewModel
             int index = RhinoDoc.ActiveDoc.Layers.Find(inputData.buildingLayer, true);
             RhinoDoc.ActiveDoc.Layers.SetCurrentLayerIndex(index, true);
             Dictionary<string, bool> layervisibiledic = new Dictionary<string, bool>();
-            Rhino.DocObjects.Tables.LayerTable layers = RhinoDoc.ActiveDoc.Layers;
             foreach (Rhino.DocObjects.Layer layer in RhinoDoc.ActiveDoc.Layers)
             {
                 if (layer.HasName)
@@ -228,7 +227,6 @@ namespace norvelio.ViewModel
             for (int i = 0; i < colorPairs.Keys.Count; i++)
             {
                 string layerName = colorPairs.Keys.ElementAt(i);
-                Color color = colorPairs[layerName];
                 RhinoObject[] objects = RhinoDoc.ActiveDoc.Objects.FindByLayer(layerName);
                 if (objects != null)
                 {
@@ -264,7 +262,7 @@ namespace norvelio.ViewModel
         /// </summary>
         internal static int GetSizeIndex()
         {
-            if (System.Windows.Application.Current.MainWindow is MainWindow mainWindow)
+            if (System.Windows.Application.Current.MainWindow is MainWindow)
             {
                 return MainWindow.ImageSizeSelectionIndex;
             }

@@ -44,8 +44,7 @@ namespace norvelio.ViewModel
                 string text = client.DownloadString(url).Trim();
 
                 // 将字符串转换为 Version 类型
-                Version versionMumber = Version.Parse(text);
-                return versionMumber;
+                return Version.Parse(text);
             }
             catch (Exception ex)
             {
