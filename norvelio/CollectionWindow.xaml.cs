@@ -98,7 +98,7 @@ namespace norvelio
 
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void RefreshButton_Click(object sender, RoutedEventArgs e)
         {
             _imageCollection.Clear();
             Directory.CreateDirectory(@"D:/image/collection");

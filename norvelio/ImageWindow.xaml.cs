@@ -25,7 +25,7 @@ namespace norvelio
             FullSizeImage.Source = image;
         }
 
-        private void Copy_Click(object sender, RoutedEventArgs e)
+        private void Export_Click(object sender, RoutedEventArgs e)
         {
             Microsoft.Win32.SaveFileDialog op = new Microsoft.Win32.SaveFileDialog
             {

@@ -1104,12 +1104,12 @@ namespace norvelio
 
             // Every image in the history folder is listed, a file that is not an image is left
             // out, and the list is rebuilt on each click.
-            string[] subdirs_history = System.IO.Directory.GetFiles(@"D:/image/history");
-            for (var i = 0; i < subdirs_history.Length; i++)
+            string[] files_history = System.IO.Directory.GetFiles(@"D:/image/history");
+            for (var i = 0; i < files_history.Length; i++)
             {
                 try
                 {
-                    AddImageToHistory(subdirs_history[i]);
+                    AddImageToHistory(files_history[i]);
                 }
                 catch (NotSupportedException)
                 {
@@ -2174,14 +2174,14 @@ namespace norvelio
             return bytes;
         }
 
-        private void DeleteFileAndReleaseFolder(string filePath, CollectionWindow CollectionWindow)
+        private void DeleteFileAndReleaseFolder(string filePath, CollectionWindow collectionWindow)
         {
             try
             {
-                CollectionWindow.Close();
+                collectionWindow.Close();
                 // Spins until the window reports it is no longer visible, so the file is no longer
                 // open when it is deleted.
-                while (CollectionWindow.IsVisible) { }
+                while (collectionWindow.IsVisible) { }
 
                 File.Delete(filePath);
             }

@@ -94,10 +94,10 @@ namespace norvelio.MyControler
         private static void OnFakePromptChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var myControl = (AdvanceModeCommonSelection)d;
-            string oldPrompt = (string)e.NewValue;
-            if (!oldPrompt.EndsWith(","))
+            string newPrompt = (string)e.NewValue;
+            if (!newPrompt.EndsWith(","))
             {
-                myControl.FakePrompt = oldPrompt + ",";
+                myControl.FakePrompt = newPrompt + ",";
             }
 
         }

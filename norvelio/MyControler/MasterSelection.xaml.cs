@@ -70,12 +70,12 @@ namespace norvelio.MyControler
             return myTextDecorationCollection;
         }
 
-        public delegate void DeleTest();
+        public delegate void MasterModeHandler();
         /// <summary>
         /// Raised after each valid selection; it is invoked with no null check, so a handler must
         /// be subscribed before the combo box can change.
         /// </summary>
-        public static event DeleTest masterMode;
+        public static event MasterModeHandler masterMode;
 
         private void MasterSelection_Changed(object sender, SelectionChangedEventArgs e)
         {

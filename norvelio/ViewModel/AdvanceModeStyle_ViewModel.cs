@@ -8,7 +8,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using Rhino;
 using System.Windows;
 
-public partial class AdvanceModeStyle_ViewModel : ObservableObject// 不使用prsim框架
+public partial class AdvanceModeStyle_ViewModel : ObservableObject// 不使用Prism框架
 {
 
 
