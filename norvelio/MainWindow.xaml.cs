@@ -1195,7 +1195,7 @@ namespace norvelio
 
         public LinearGradientBrush SetLinearGradient()
         {
-            // 5.创建渐变刷子
+            // 创建渐变刷子
             LinearGradientBrush linearBrush = new LinearGradientBrush();
             // 设置渐变起点
             linearBrush.StartPoint = new MediaPoint(0.5, 0.16);
